@@ -133,6 +133,7 @@ namespace Learnings_words
             dif_tarp_refresh_b_ir_text_box = refresh_button.Location.Y - main_text_box.Location.Y - main_text_box.Height;
             dif_tarp_refresh_b_ir_text_box_x = this.Width - (main_text_box.Location.X + main_text_box.Width);
             dif_label_y = this.Height - main_label.Location.Y;
+            this.SizeChanged += new System.EventHandler(this.main_form_SizeChanged);
         }
 
         protected override void Dispose(bool disposing)
@@ -198,7 +199,6 @@ namespace Learnings_words
             this.Name = "main_form";
             this.Text = "Learn words";
             this.Load += new System.EventHandler(this.main_form_Load);
-            this.SizeChanged += new System.EventHandler(this.main_form_SizeChanged);
             this.ResumeLayout(false);
             this.PerformLayout();
 

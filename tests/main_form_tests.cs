@@ -92,4 +92,31 @@ public class main_form_tests
             Assert.Contains(Find(form, "main_label").Text, words);
         }
     }
+
+    [Fact]
+    public void Resize_grows_text_box_and_keeps_buttons_under_it_and_label_from_bottom()
+    {
+        using (var form = Show_form())
+        {
+            Control box = Find(form, "main_text_box"), go = Find(form, "start_button");
+            Control refresh = Find(form, "refresh_button"), label = Find(form, "main_label");
+            foreach (var button in new[] { go, refresh })
+            {
+                Assert.InRange(button.Top, box.Bottom, box.Bottom + 20);
+                Assert.InRange(button.Bottom, 0, form.ClientSize.Height);
+            }
+            int go_gap = go.Top - box.Bottom, refresh_gap = refresh.Top - box.Bottom;
+            var box_size = box.Size;
+            int label_from_bottom = form.Height - label.Top;
+
+            form.Size = new System.Drawing.Size(form.Width + 100, form.Height + 80);
+            Application.DoEvents();
+
+            Assert.Equal(new System.Drawing.Size(box_size.Width + 100, box_size.Height + 80), box.Size);
+            Assert.Equal(go_gap, go.Top - box.Bottom);
+            Assert.Equal(refresh_gap, refresh.Top - box.Bottom);
+            Assert.Equal(box.Right, refresh.Right);
+            Assert.Equal(label_from_bottom, form.Height - label.Top);
+        }
+    }
 }
