@@ -33,7 +33,7 @@ namespace Learnings_words
         private void start_button_Click(object sender, EventArgs e)
         {
             Random generator = new Random();
-            int postion;
+            int position;
             bool nextWord = false;
 
             if (words.Count == words_position.Count)
@@ -46,13 +46,13 @@ namespace Learnings_words
             {
                 while (nextWord == false)
                 {
-                    postion = generator.Next(0, words.Count);
+                    position = generator.Next(0, words.Count);
 
-                    if (in_list_nums(postion) == false)
+                    if (in_list_nums(position) == false)
                     {
                         nextWord = true;
-                        main_label.Text = words[postion];
-                        words_position.Add(postion);
+                        main_label.Text = words[position];
+                        words_position.Add(position);
                     }
                 }
             }
